@@ -1,0 +1,6 @@
+namespace Cl.Galdatra.CoreStp.AppCore.Entidades.DTO
+{
+    public class InfoAdicionalLogDTO
+    {
+    }
+}

@@ -1,0 +1,8 @@
+namespace Cl.Galdatra.CoreStp.AppCore.Entidades.Enum.Constantes
+{
+    public enum TipoNotificacionEnum
+    {
+        TipoNotificacionError,
+        TipoNotificacionExito
+    }
+}

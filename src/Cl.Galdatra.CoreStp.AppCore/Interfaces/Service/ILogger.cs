@@ -1,0 +1,6 @@
+namespace Cl.Galdatra.CoreStp.AppCore.Interfaces.Service
+{
+    public interface ILogger
+    {
+    }
+}

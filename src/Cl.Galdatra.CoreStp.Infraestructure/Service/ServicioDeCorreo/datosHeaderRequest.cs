@@ -1,0 +1,8 @@
+namespace Cl.Galdatra.CoreStp.Infraestructure.Service.ServicioDeCorreo
+{
+    public class datosHeaderRequest
+    {
+        public datosConsumidor consumidor { get; set; }
+        public datosTransaccion transaccion { get; set; }
+    }
+}
