@@ -154,52 +154,44 @@ namespace Cl.Galdatra.Business.Notificaciones
             {
                 if (tipo != null)
                 {
-                    var valor = $"{String.Format("{0:dd/MM/yyyy HH:mm:ss}", tipo)}";
-                    return valor;
+                    return String.Format("{0:dd/MM/yyyy HH:mm:ss}", tipo);
                 }
                 else
                 {
-                    var valor = string.Empty;
-                    return valor;
+                    return string.Empty;
                 }
             }
             else if (tipo.GetType() == typeof(Int32) || tipo.GetType() == typeof(int))
             {
                 if (tipo != null)
                 {
-                    var valor = $"{tipo.ToString()}";
-                    return valor;
+                    return tipo.ToString();
                 }
                 else
                 {
-                    var valor = string.Empty;
-                    return valor;
+                    return string.Empty;
                 }
             }
             else if (tipo.GetType() == typeof(Decimal))
             {
                 if (tipo != null)
                 {
-                    var valor = $"{((decimal)tipo).ToString("N2", CultureInfo.InvariantCulture)}";
-                    return valor;
+                    return ((decimal)tipo).ToString("N2", CultureInfo.InvariantCulture);
                 }
                 else
                 {
-                    var valor = string.Empty;
-                    return valor;
+                    return string.Empty;
                 }
             }
             else if (tipo.GetType() == typeof(long))
             {
                 if (tipo != null)
                 {
-                    var valor = $"{tipo.ToString()}";
-                    return valor;
+                    return tipo.ToString();
                 }
                 else
                 {
-                    var valor = string.Empty;
-                    return valor;
+                    return string.Empty;
                 }
             }
             else if (tipo.GetType() == typeof(String))
@@ -246,13 +238,10 @@ namespace Cl.Galdatra.Business.Notificaciones
 
         public string ObtenerRutaDeCorreo()
         {
-            string ruta = string.Empty;
             var rutaRaiz = AppDomain.CurrentDomain.BaseDirectory;
-            var nombreArchivo = string.Empty;
+            var nombreArchivo = "plantilla_correo_stp.txt";
 
-            nombreArchivo = "plantilla_correo_stp.txt";
-            ruta = File.ReadAllText(string.Format("{0}/Plantilla/{1}", rutaRaiz, nombreArchivo));
-            return ruta;
+            return File.ReadAllText(string.Format("{0}/Plantilla/{1}", rutaRaiz, nombreArchivo));
         }
     }
 }
