@@ -143,67 +143,67 @@ namespace Cl.Galdatra.Business.Notificaciones
 
         private string ObtenerValorFormateado(PropertyInfo prop, FullRequestComexDTO fullRequest, ref bool rut)
         {
-            var tipo = prop.GetValue(fullRequest, null);
+            var valor = prop.GetValue(fullRequest, null);
 
-            if (tipo == null)
+            if (valor == null)
             {
                 return string.Empty;
             }
 
-            if (tipo.GetType() == typeof(DateTime))
+            if (valor.GetType() == typeof(DateTime))
             {
-                if (tipo != null)
+                if (valor != null)
                 {
-                    return String.Format("{0:dd/MM/yyyy HH:mm:ss}", tipo);
+                    return String.Format("{0:dd/MM/yyyy HH:mm:ss}", valor);
                 }
                 else
                 {
                     return string.Empty;
                 }
             }
-            else if (tipo.GetType() == typeof(Int32) || tipo.GetType() == typeof(int))
+            else if (valor.GetType() == typeof(int))
             {
-                if (tipo != null)
+                if (valor != null)
                 {
-                    return tipo.ToString();
+                    return valor.ToString();
                 }
                 else
                 {
                     return string.Empty;
                 }
             }
-            else if (tipo.GetType() == typeof(Decimal))
+            else if (valor.GetType() == typeof(Decimal))
             {
-                if (tipo != null)
+                if (valor != null)
                 {
-                    return ((decimal)tipo).ToString("N2", CultureInfo.InvariantCulture);
+                    return ((decimal)valor).ToString("N2", CultureInfo.InvariantCulture);
                 }
                 else
                 {
                     return string.Empty;
                 }
             }
-            else if (tipo.GetType() == typeof(long))
+            else if (valor.GetType() == typeof(long))
             {
-                if (tipo != null)
+                if (valor != null)
                 {
-                    return tipo.ToString();
+                    return valor.ToString();
                 }
                 else
                 {
                     return string.Empty;
                 }
             }
-            else if (tipo.GetType() == typeof(String))
+            else if (valor.GetType() == typeof(String))
             {
                 if (rut)
                 {
                     rut = false;
-                    return formatearRut(tipo.ToString());
+                    return formatearRut(valor.ToString());
                 }
                 else
                 {
-                    return tipo.ToString();
+                    return valor.ToString();
                 }
             }
             return " ";
